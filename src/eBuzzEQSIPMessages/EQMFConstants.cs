@@ -4,7 +4,7 @@ namespace eBuzzEQSIPMessages
     /// Field positions and template placeholders for the pipe-delimited SIP event, shared by
     /// parsing and formatting.
     /// </summary>
-    class EQMFConstants
+    public class EQMFConstants
     {
         public const char C_S_FIELD_DELIMITER = '|';
 
