@@ -101,25 +101,25 @@ namespace eBuzz.EQMFMessages
         public override string FormatMessage(string[] inputMessage)
         {
             String outputMessage = String.Empty;
-            string[] Success = messageFormatter.Split('|');
+            string[] lsMessageFormats = messageFormatter.Split('|');
             try
             {
                 // Field 0 is one-based while the type constants are zero-based, so an input "3"
                 // selects section 2, the rejection template. A non-numeric type throws and yields
                 // an empty string.
-                int? Mgstyp = Convert.ToInt32(inputMessage[0]) - 1;
+                int iMessageType = Convert.ToInt32(inputMessage[0]) - 1;
                 // A missing or empty section for the event type drops through to the whole unsplit
                 // template.
-                if (Success.Length > 0 && !String.IsNullOrEmpty(Success[0]) && Mgstyp == EQMFConstants.C_V_EQSIP_SYSTEMATICORDER)
-                    outputMessage = Success[0];
-                else if (Success.Length > 1 && !String.IsNullOrEmpty(Success[1]) && Mgstyp == EQMFConstants.C_V_EQSIP_PRIORNOTIFICATION)
-                    outputMessage = Success[1];
-                else if (Success.Length > 2 && !String.IsNullOrEmpty(Success[2]) && Mgstyp == EQMFConstants.C_V_EQSIP_REJECTIONMESSAGE)
-                    outputMessage = Success[2];
-                else if (Success.Length > 3 && !String.IsNullOrEmpty(Success[3]) && Mgstyp == EQMFConstants.C_V_EQSIP_CANCELATIONMESSAGE)
-                    outputMessage = Success[3];
-                else if (Success.Length > 4 && !String.IsNullOrEmpty(Success[4]) && Mgstyp == EQMFConstants.C_V_EQSIP_STOPPEDMESSAGE)
-                    outputMessage = Success[4];
+                if (lsMessageFormats.Length > 0 && !String.IsNullOrEmpty(lsMessageFormats[0]) && iMessageType == EQMFConstants.C_V_EQSIP_SYSTEMATICORDER)
+                    outputMessage = lsMessageFormats[0];
+                else if (lsMessageFormats.Length > 1 && !String.IsNullOrEmpty(lsMessageFormats[1]) && iMessageType == EQMFConstants.C_V_EQSIP_PRIORNOTIFICATION)
+                    outputMessage = lsMessageFormats[1];
+                else if (lsMessageFormats.Length > 2 && !String.IsNullOrEmpty(lsMessageFormats[2]) && iMessageType == EQMFConstants.C_V_EQSIP_REJECTIONMESSAGE)
+                    outputMessage = lsMessageFormats[2];
+                else if (lsMessageFormats.Length > 3 && !String.IsNullOrEmpty(lsMessageFormats[3]) && iMessageType == EQMFConstants.C_V_EQSIP_CANCELATIONMESSAGE)
+                    outputMessage = lsMessageFormats[3];
+                else if (lsMessageFormats.Length > 4 && !String.IsNullOrEmpty(lsMessageFormats[4]) && iMessageType == EQMFConstants.C_V_EQSIP_STOPPEDMESSAGE)
+                    outputMessage = lsMessageFormats[4];
                 else
                 {
                     // The whole template still contains its pipe separators, so every section is
