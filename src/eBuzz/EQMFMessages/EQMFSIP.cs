@@ -49,7 +49,7 @@ namespace eBuzz.EQMFMessages
             {
                 // The body is cast to string, so the queue must carry plain text; on failure the
                 // array stays null and the next block's indexing throws into its own catch.
-                lsEQSIPMessage = ((string)oMessage.Body).Split('|');
+                lsEQSIPMessage = ((string)oMessage.Body).Split(EQMFConstants.C_S_FIELD_DELIMITER);
 
             }
             catch (Exception ex)
@@ -62,8 +62,8 @@ namespace eBuzz.EQMFMessages
                 UserInfoKey key;
                 // Fields 1 and 2 are user and group id, trimmed so padded values still match the
                 // subscription key.
-                key.UserId = lsEQSIPMessage[1].Trim();
-                key.GroupId = lsEQSIPMessage[2].Trim();
+                key.UserId = lsEQSIPMessage[EQMFConstants.C_V_POS_USERID].Trim();
+                key.GroupId = lsEQSIPMessage[EQMFConstants.C_V_POS_GROUPID].Trim();
                 UserInfo Value;
                 if (SubscribersList.TryGetValue(key, out Value))
                 {
@@ -85,7 +85,7 @@ namespace eBuzz.EQMFMessages
                 }
                 else
                 {
-                    LogWriter.WriteInfoLog("EQUITY SIP", "Subscription Not Found For : " + lsEQSIPMessage[1].Trim() + " - " + lsEQSIPMessage[2].Trim());
+                    LogWriter.WriteInfoLog("EQUITY SIP", "Subscription Not Found For : " + lsEQSIPMessage[EQMFConstants.C_V_POS_USERID].Trim() + " - " + lsEQSIPMessage[EQMFConstants.C_V_POS_GROUPID].Trim());
                 }
             }
             catch (Exception ex)
@@ -107,7 +107,7 @@ namespace eBuzz.EQMFMessages
                 // Field 0 is one-based while the type constants are zero-based, so an input "3"
                 // selects section 2, the rejection template. A non-numeric type throws and yields
                 // an empty string.
-                int iMessageType = Convert.ToInt32(inputMessage[0]) - 1;
+                int iMessageType = Convert.ToInt32(inputMessage[EQMFConstants.C_V_POS_MSGTYPE]) - 1;
                 // A missing or empty section for the event type drops through to the whole unsplit
                 // template.
                 if (lsMessageFormats.Length > 0 && !String.IsNullOrEmpty(lsMessageFormats[0]) && iMessageType == EQMFConstants.C_V_EQSIP_SYSTEMATICORDER)
